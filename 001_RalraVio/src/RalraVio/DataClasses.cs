@@ -164,7 +164,8 @@ namespace RalraVio
     }
 
     /// <summary>
-    /// Sends and receives text packets over UDP broadcast on one fixed port.
+    /// Sends and receives text packets over UDP on one fixed port, sent to broadcast or to the
+    /// ozrunways address.
     /// </summary>
     public class UDPPer
     {
@@ -211,6 +212,7 @@ namespace RalraVio
         {
             if (t != null)
                 throw new Exception("Already Started, Stop First");
+            udp.Client.Bind(new IPEndPoint(IPAddress.Any, PORT_NUMBER));
             StartListening();
         }
 
@@ -233,13 +235,16 @@ namespace RalraVio
         private void Receive(IAsyncResult ar)
         {
             IPEndPoint ip = new IPEndPoint(IPAddress.Any, PORT_NUMBER);
-            byte[] bytes = udp.EndReceive(ar, ref ip);
+            byte[] bytes;
+            try { bytes = udp.EndReceive(ar, ref ip); }
+            catch (ObjectDisposedException) { return; } // stop() closed the client under this receive
             recievepacket = System.Text.Encoding.UTF8.GetString(bytes);
             // Empty packets do not advance the counter, so callers see no new data.
             if (!string.IsNullOrEmpty(recievepacket))
             {
                 lastpacket++;
             }
+            StartListening();
         }
 
         /// <summary>
@@ -254,8 +259,8 @@ namespace RalraVio
                 client.Close();
                 client = new UdpClient();
             }
-            IPEndPoint ip = new IPEndPoint(IPAddress.Broadcast, PORT_NUMBER);
-            // Connect sets broadcast as the default target, so send needs no endpoint.
+            IPEndPoint ip = new IPEndPoint(Properties.Settings.Default.broadcast ? IPAddress.Broadcast : IPAddress.Parse(Properties.Settings.Default.ozrunways), PORT_NUMBER);
+            // Connect sets broadcast, or the ozrunways address, as the default target, so send needs no endpoint.
             client.Connect(ip);
         }
 
