@@ -119,7 +119,8 @@ namespace dynamicslib
             }
 
             // 空氣阻力D = 0.5 * 空氣密度Rho * 速度^2(m/s) * 面積(m^2) * 阻力係數Cd
-            Drag = 0.5F * d2f(ARho) * d2f(VZ) * d2f(VZ) * S * Cd;
+            // The drag opposes the motion, so it pushes down once a step has the object rising.
+            Drag = -0.5F * d2f(ARho) * d2f(VZ) * Math.Abs(d2f(VZ)) * S * Cd;
 
             // 這邊扣掉了重力，也扣掉了風速剪歪的項目
             Az = Drag / m - g - d2f(wZ); // ax = Drag / m is a'(t)
