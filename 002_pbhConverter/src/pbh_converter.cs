@@ -99,7 +99,7 @@ namespace pbhConverter
             }
             
             // The heading field occupies bits 2 to 11 and is read as unsigned, with no sign check.
-            decimal output2 = Convert.ToDecimal(((pbh >> 2) & 0x3FF)) / convertconstant;
+            decimal output2 = Convert.ToDecimal(((pbh >> 2) & 0x3FF)) / 2.844444M;
             converted_heading = ((float)output2);
         }
     }

@@ -17,7 +17,7 @@ namespace RalraVio.Tests
     /// </summary>
     public class StartedProgram
     {
-        public sci2 program = new sci2();
+        public sci2 program = new sci2 { squadron = "TST" };
         public StreamReader fromProgram;
         public StreamWriter toProgram;
 
