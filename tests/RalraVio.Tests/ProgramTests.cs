@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -79,44 +80,62 @@ namespace RalraVio.Tests
         [Fact]
         public void PositionGoesOutAsAPilotLine()
         {
-            program.Tick();
-            string lon = string.Format("{0:F5}", program.sim.user.longitude);
-            string[] f;
-            do
-                f = started.fromProgram.ReadLine().Split(':');
-            while (f[5] != lon);
-            Assert.Equal(new[] { "@N", program.callsign, "1200", "1" }, f.Take(4));
-            Assert.Equal(program.sim.user.latitude, Convert.ToDouble(f[4]), 1);
-            Assert.Equal(program.sim.user.altitude.ToString(), f[6]);
-            pbh_converter pbh = new pbh_converter();
-            pbh.unpack_pbh(Convert.ToInt64(f[8]));
-            Assert.Equal(program.sim.user.heading, pbh.converted_heading, 0.4);
-            Assert.Equal("1", f[9]);
-            Assert.True(sci2.NorvaVik_ac.ContainsKey(program.callsign));
+            CultureInfo before = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                program.Tick();
+                string lon = string.Format(CultureInfo.InvariantCulture, "{0:F5}", program.sim.user.longitude);
+                string[] f;
+                do
+                    f = started.fromProgram.ReadLine().Split(':');
+                while (f[5] != lon);
+                Assert.Equal(new[] { "@N", program.callsign, "1200", "1" }, f.Take(4));
+                Assert.Equal(program.sim.user.latitude, Convert.ToDouble(f[4], CultureInfo.InvariantCulture), 1);
+                Assert.Equal(program.sim.user.altitude.ToString(), f[6]);
+                pbh_converter pbh = new pbh_converter();
+                pbh.unpack_pbh(Convert.ToInt64(f[8]));
+                Assert.Equal(program.sim.user.heading, pbh.converted_heading, 0.4);
+                Assert.Equal("1", f[9]);
+                Assert.True(sci2.NorvaVik_ac.ContainsKey(program.callsign));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = before;
+            }
         }
 
         [Fact]
         public void TrafficIsPlacedMovedAndDroppedWhenItStopsSending()
         {
-            string pbh = new pbh_converter().pack_pbh(0, 0, 180).ToString();
-            started.toProgram.Write(string.Format("@N:OTHER1:1200:1:{0}:153.00000:5000:200:{1}:0\r\n", -27.5, pbh));
-            for (int i = 0; i < 100 && !program.traffic.ContainsKey("OTHER1"); i++, Thread.Sleep(20))
-                program.Tick();
-            uint id = program.traffic["OTHER1"].Object_ID;
-            Assert.Equal(-27.5, program.sim.objects[id].lat);
-            Assert.Equal(-27.5, sci2.NorvaVik_ac["OTHER1"].lat);
+            CultureInfo before = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                string pbh = new pbh_converter().pack_pbh(0, 0, 180).ToString();
+                started.toProgram.Write(string.Format("@N:OTHER1:1200:1:-27.50000:153.00000:5000:200:{0}:0\r\n", pbh));
+                for (int i = 0; i < 100 && !program.traffic.ContainsKey("OTHER1"); i++, Thread.Sleep(20))
+                    program.Tick();
+                uint id = program.traffic["OTHER1"].Object_ID;
+                Assert.Equal(-27.5, program.sim.objects[id].lat);
+                Assert.Equal(-27.5, sci2.NorvaVik_ac["OTHER1"].lat);
 
-            started.toProgram.Write(string.Format("@N:OTHER1:1200:1:{0}:153.00000:5100:200:{1}:0\r\n", -27.6, pbh));
-            for (int i = 0; i < 100 && program.sim.objects[id].lat != -27.6; i++, Thread.Sleep(20))
-                program.Tick();
-            Assert.Equal(-27.6, program.sim.objects[id].lat);
-            Assert.Equal(180, program.sim.objects[id].heading, 0.4);
+                started.toProgram.Write(string.Format("@N:OTHER1:1200:1:-27.60000:153.00000:5100:200:{0}:0\r\n", pbh));
+                for (int i = 0; i < 100 && program.sim.objects[id].lat != -27.6; i++, Thread.Sleep(20))
+                    program.Tick();
+                Assert.Equal(-27.6, program.sim.objects[id].lat);
+                Assert.Equal(180, program.sim.objects[id].heading, 0.4);
 
-            for (int i = 0; i < 5; i++)
-                program.Tick();
-            Assert.False(program.traffic.ContainsKey("OTHER1"));
-            Assert.False(program.sim.objects.ContainsKey(id));
-            Assert.False(sci2.NorvaVik_ac.ContainsKey("OTHER1"));
+                for (int i = 0; i < 5; i++)
+                    program.Tick();
+                Assert.False(program.traffic.ContainsKey("OTHER1"));
+                Assert.False(program.sim.objects.ContainsKey(id));
+                Assert.False(sci2.NorvaVik_ac.ContainsKey("OTHER1"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = before;
+            }
         }
 
         [Fact]
@@ -128,6 +147,7 @@ namespace RalraVio.Tests
                 Thread.Sleep(20);
             Assert.StartsWith("XGPSRalraVio,", UDPPer.RECIEVEPACKET);
             Assert.True(UDPPer.LASTPACKET > before);
+            Assert.True(new UDPPer().isinuse());
         }
     }
 }

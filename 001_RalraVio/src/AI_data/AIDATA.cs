@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using pbhConverter;
 using RalraVio;
@@ -73,10 +74,10 @@ namespace AI_data {
 				Convert.ToSingle(bank),
 				Convert.ToSingle(heading)
 			).ToString();
-			s_lat = String.Format("{0:F5}",latitude);
-			s_lon = String.Format("{0:F5}",longitude);
-			s_gspeed = String.Format("{0:F0}",gnd_vel);
-			s_alt = String.Format("{0:F0}",altitude);
+			s_lat = String.Format(CultureInfo.InvariantCulture,"{0:F5}",latitude);
+			s_lon = String.Format(CultureInfo.InvariantCulture,"{0:F5}",longitude);
+			s_gspeed = String.Format(CultureInfo.InvariantCulture,"{0:F0}",gnd_vel);
+			s_alt = String.Format(CultureInfo.InvariantCulture,"{0:F0}",altitude);
 			// Mode 3 is sent as lowercase hex without a prefix, for example 4608 gives "1200".
 			s_mode3 = Convert.ToString(mode3,16);
 		}
@@ -378,10 +379,10 @@ namespace AI_data {
 		}
 
 		public void fsd_pos(string lat,string lon,string alt,string gspeed,string pbh) {
-			fsd_lat = Convert.ToDouble(lat);
-			fsd_lon = Convert.ToDouble(lon);
-			fsd_Indicated_alt = Convert.ToDouble(alt);
-			fsd_gnd_vel = Convert.ToDouble(gspeed);
+			fsd_lat = Convert.ToDouble(lat, CultureInfo.InvariantCulture);
+			fsd_lon = Convert.ToDouble(lon, CultureInfo.InvariantCulture);
+			fsd_Indicated_alt = Convert.ToDouble(alt, CultureInfo.InvariantCulture);
+			fsd_gnd_vel = Convert.ToDouble(gspeed, CultureInfo.InvariantCulture);
 			
 			Int64 input_pbh = Convert.ToInt64(pbh);					
 			my_pbh.unpack_pbh(input_pbh);

@@ -188,7 +188,7 @@ namespace RalraVio
 
         public bool isinuse()
         {
-            if (!alreadyinuse)
+            if (alreadyinuse)
                 return true;
             return false;
         }
@@ -210,7 +210,7 @@ namespace RalraVio
 
         public void start()
         {
-            if (t != null)
+            if (ar_ != null)
                 throw new Exception("Already Started, Stop First");
             udp.Client.Bind(new IPEndPoint(IPAddress.Any, PORT_NUMBER));
             StartListening();
