@@ -57,6 +57,23 @@ namespace RalraVio.Tests
             program = started.program;
         }
 
+        /// <summary>
+        /// Runs a step under a locale whose decimal separator is a comma, then puts the locale back.
+        /// </summary>
+        static void UnderCommaLocale(Action step)
+        {
+            CultureInfo before = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                step();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = before;
+            }
+        }
+
         [Fact]
         public void StartLooksUpSquadronWingAndGroup()
         {
@@ -80,9 +97,7 @@ namespace RalraVio.Tests
         [Fact]
         public void PositionGoesOutAsAPilotLine()
         {
-            CultureInfo before = CultureInfo.CurrentCulture;
-            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-            try
+            UnderCommaLocale(() =>
             {
                 program.Tick();
                 string lon = string.Format(CultureInfo.InvariantCulture, "{0:F5}", program.sim.user.longitude);
@@ -98,19 +113,13 @@ namespace RalraVio.Tests
                 Assert.Equal(program.sim.user.heading, pbh.converted_heading, 0.4);
                 Assert.Equal("1", f[9]);
                 Assert.True(sci2.NorvaVik_ac.ContainsKey(program.callsign));
-            }
-            finally
-            {
-                CultureInfo.CurrentCulture = before;
-            }
+            });
         }
 
         [Fact]
         public void TrafficIsPlacedMovedAndDroppedWhenItStopsSending()
         {
-            CultureInfo before = CultureInfo.CurrentCulture;
-            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-            try
+            UnderCommaLocale(() =>
             {
                 string pbh = new pbh_converter().pack_pbh(0, 0, 180).ToString();
                 started.toProgram.Write(string.Format("@N:OTHER1:1200:1:-27.50000:153.00000:5000:200:{0}:0\r\n", pbh));
@@ -131,11 +140,7 @@ namespace RalraVio.Tests
                 Assert.False(program.traffic.ContainsKey("OTHER1"));
                 Assert.False(program.sim.objects.ContainsKey(id));
                 Assert.False(sci2.NorvaVik_ac.ContainsKey("OTHER1"));
-            }
-            finally
-            {
-                CultureInfo.CurrentCulture = before;
-            }
+            });
         }
 
         [Fact]
