@@ -484,8 +484,9 @@ namespace AI_data
                 overshoot = true;
                 os_2ndturn = false; //make flag false as it will always overshoot first. If there is not enough distance to the next wp then this false flag will not be retested
 
-                // The next leg heading turned 90 degrees away from the turn direction. 445 is its
-                // reverse, which is the heading flown at the end of the second overshoot arc.
+                // The next leg heading turned 90 degrees away from the turn direction.
+                // turntangentheading is its reverse, which is the heading flown at the end of the
+                // second overshoot arc.
                 intersecttrackheading = geolib.d_mod(leg_heading_radians + turn_angle_rad - Math.Sign(turn_angle_rad) * Math.PI / 2 + 2 * Math.PI, 2 * Math.PI);//hdg of track tangent to the turn towards the next wp
                 turntangentheading = geolib.d_mod(intersecttrackheading - Math.PI + 2 * Math.PI, 2 * Math.PI); //reverse of intersecttrackheading
 
@@ -506,7 +507,7 @@ namespace AI_data
                 temprad2 = geolib.d_mod(temprad + Math.Sign(turn_angle_rad) * (Math.PI / 2) + (2 * Math.PI), 2 * Math.PI);  //heading at the end of the first turn
 
                 // The second turn centre is 2 radii from the first along temprad, so the two arcs
-                // meet at one tangent point (462).
+                // meet at one tangent point (intermediatetangentloc).
                 intermediatemidtangentloc = geolib.FindPointAtDistanceFrom(divercentreloc, temprad, 2 * radiusofturn_km); //centre of second turn
                 intermediatetangentloc = geolib.FindPointAtDistanceFrom(divercentreloc, temprad, radiusofturn_km); //end of first turn
                 os_intermediate2ndtangentloc = geolib.FindPointAtDistanceFrom(intermediatemidtangentloc, turntangentheading, radiusofturn_km); //end of second turn
