@@ -129,7 +129,7 @@ namespace dynamicslib
             Vz = Integrate(d2f(VZ), Az);
 
             // 速度做積分就等於位置了
-            Pz = Integrate(@d2f(Pz), Vz);
+            Pz = Integrate(d2f(Pz), Vz);
 
             // The axis code picks the output: 'Y' gives acceleration, 'A' gives height and 'Z'
             // gives speed. Any other code gives 0.
